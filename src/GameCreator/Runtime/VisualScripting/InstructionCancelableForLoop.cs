@@ -36,7 +36,7 @@ namespace GameCreator.Runtime.VisualScripting
 					return;
 				// Runs the list with the parent as the cancel source, so the nested steps can see
 				// the same cancellation.
-				await this.m_Instruction.Run(args, (ICancellable)this.Parent, 0);
+				await this.m_Instruction.Run(args, this.Parent, 0);
 			}
 		}
 	}
