@@ -27,7 +27,7 @@ namespace GameCreator.Runtime.VisualScripting
 			
 			// The integer is read once before the loop, so changes to the source during iteration
 			// do not alter the repeat count; zero or negative runs nothing.
-			double count = this.m_count.Get(args);
+			int count = this.m_count.Get(args);
 			for (int i = 0; i < count; ++i)
 			{
 				// Checked before each pass, so a cancel stops further passes but does not

@@ -28,7 +28,7 @@ namespace GameCreator.Runtime.VisualScripting
 			
 			// Read once up front; a count of 3 runs the list three times, and zero or negative
 			// skips it entirely.
-			double count = this.m_count.Get(args);
+			int count = this.m_count.Get(args);
 			for (int i = 0; i < count; ++i)
 			{
 				// Passes no cancel source and never checks for cancellation, so every pass runs to
